@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace TALDAVEL.Framework.ThreadManager
+{
+    /// <summary>
+    /// Starts each work item on a new STA thread and keeps every thread it creates in Threads.
+    /// </summary>
+    public class ThreadManager
+    {
+        private int _ActiveCount = 0;
+        public int ActiveCount
+        {
+            get
+            {
+                // ThreadState is a flags enum, so Stopped is tested with a mask; every thread not
+                // yet stopped counts as active.
+                return Threads.FindAll(f => (f.T.ThreadState & ThreadState.Stopped) != ThreadState.Stopped).Count;
+            }
+        }
+        public static ThreadManager Instance { get; } = new ThreadManager();
+
+        List<CustomThread> Threads = new List<CustomThread>();
+
+        public ThreadManager()
+        {
+        }
+        /// <summary>
+        /// 스레드 풀 사용시 WaitCallback의 parameter로 객체를 넘겨야 합니다.
+        /// 기존 C에서의 DWORD __stdcall MyThreadFunction(LPVOID lpParam) 함수와 같습니다.
+        /// </summary>
+        /// <param name="waitCallback">스레드 풀 풀에 메이지 Loop</param>
+        /// <param name="obj">스레드 WaitCallback 함수의 Parameter</param>
+        /// <param name="completeCallback">WaitCallback이 호출이 끝나면 호출되는 Function</param>
+        public bool QueueUserWorkItem(WaitCallback waitCallback, Object obj, WaitCallback completeCallback = null, int timeOut = 10000)
+        {
+            // The lock is held for the whole call, including the 500 ms sleep, so concurrent
+            // callers queue behind each other.
+            lock (Threads)
+            {
+                try
+                {
+                    CustomThread c = new CustomThread();
+                    c.Start(waitCallback, obj, false, completeCallback);
+                    // Threads only grows here; finished threads stay in the list and ActiveCount
+                    // filters them out.
+                    Threads.Add(c);
+                    Thread.Sleep(500);
+                }
+                finally
+                {
+
+                }
+            }
+
+            // Returns false in every case, even after the thread has started.
+            return false;
+        }
+
+
+        public static void InitThreadList()
+        {
+        }
+    }
+}
