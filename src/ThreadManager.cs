@@ -54,8 +54,8 @@ namespace TALDAVEL.Framework.ThreadManager
                 }
             }
 
-            // Returns false in every case, even after the thread has started.
-            return false;
+            // Returns true once the thread has started.
+            return true;
         }
 
 
