@@ -29,7 +29,8 @@ namespace Example
                 Console.WriteLine("ThreadManager queued {0}: {1}, ActiveCount {2}", arg, started, ThreadManager.Instance.ActiveCount);
             }
 
-            for (int i = 1; i <= 3; i++)
+            // More than four items, so ThreadManager2 reuses a slot whose work has finished.
+            for (int i = 1; i <= 6; i++)
             {
                 bool started = ThreadManager2.QueueUserWorkItem(Work, "ThreadManager2 #" + i, Done, 2000);
                 Console.WriteLine("ThreadManager2 queued #{0}: {1}", i, started);

@@ -9,8 +9,10 @@ namespace TALDAVEL.Framework.ThreadManager
     /// Keeps a static set of four reusable slots; a caller waits up to timeOut milliseconds for a
     /// free slot.
     /// </summary>
-    public class ThreadManager2
+    public class ThreadManager2 : IThreadManager2
     {
+        public static ThreadManager2 Instance { get; } = new ThreadManager2();
+
         static ArrayList Threads = new ArrayList();//Thread가 여러개를 갖기 때문에 ArrayList를 사용한다
 
         static int ActiveCount = 0;
@@ -19,6 +21,13 @@ namespace TALDAVEL.Framework.ThreadManager
         ThreadManager2()
         {
 
+        }
+
+        ArrayList IThreadManager2.Threads { get { return Threads; } }
+
+        void IThreadManager2.InitThreadList()
+        {
+            InitThreadList();
         }
 
         /// <summary>
@@ -51,9 +60,9 @@ namespace TALDAVEL.Framework.ThreadManager
                     {
                         foreach (CustomThread item in Threads)
                         {
-                            // A null thread marks a slot never used, so the slot gets a fresh STA
-                            // thread.
-                            if (item.T == null)
+                            // A null thread marks a slot never used and a finished thread a slot
+                            // whose work is done, so the slot gets a fresh STA thread.
+                            if (item.T == null || !item.T.IsAlive)
                             {
                                 ActiveCount++;
                                 item.Start(waitCallback, obj, false, completeCallback);
