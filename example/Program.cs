@@ -5,8 +5,8 @@ using TALDAVEL.Framework.ThreadManager;
 namespace Example
 {
     /// <summary>
-    /// Queues a few work items through ThreadManager and ThreadManager2 and starts one ThreadInfo,
-    /// printing what each did.
+    /// Queues a few work items through ThreadManager and ThreadManager2, starts one ThreadInfo and
+    /// runs named threads through ThreadInfoManager, printing what each did.
     /// </summary>
     class Program
     {
@@ -39,6 +39,22 @@ namespace Example
             ThreadInfo info = new ThreadInfo("named", p => Console.WriteLine("ThreadInfo thread '{0}' got {1}", Thread.CurrentThread.Name, p));
             info.StartThread("hello");
             info.thread.Join();
+
+            ThreadInfoManager named = new ThreadInfoManager();
+            named.ExecuteThread("once", "a greeting", p => Console.WriteLine("thread 'once' got {0}", p));
+            named.ExecuteThread("ticker", 200, p =>
+            {
+                for (int i = 1; ; i++)
+                {
+                    Console.WriteLine("thread 'ticker' tick {0}", i);
+                    Thread.Sleep((int)p);
+                }
+            });
+            Thread.Sleep(500);
+            ThreadInfo ticker = named.GetThreadByName("ticker");
+            named.StopThreadByName("ticker");
+            ticker.thread.Join();
+            Console.WriteLine("found '{0}' by name; after StopThreadByName it is alive: {1}", ticker.Name, ticker.thread.IsAlive);
 
             Thread.Sleep(1000);
             Console.WriteLine("ThreadManager ActiveCount at the end: {0}", ThreadManager.Instance.ActiveCount);
