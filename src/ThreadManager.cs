@@ -5,7 +5,7 @@ using System.Threading;
 namespace TALDAVEL.Framework.ThreadManager
 {
     /// <summary>
-    /// Starts each work item on a new STA thread and keeps every thread it creates in Threads.
+    /// Starts each work item on a new STA thread and keeps the threads that may still run in Threads.
     /// </summary>
     public class ThreadManager
     {
@@ -15,8 +15,12 @@ namespace TALDAVEL.Framework.ThreadManager
             get
             {
                 // ThreadState is a flags enum, so Stopped is tested with a mask; every thread not
-                // yet stopped counts as active.
-                return Threads.FindAll(f => (f.T.ThreadState & ThreadState.Stopped) != ThreadState.Stopped).Count;
+                // yet stopped counts as active. The lock keeps QueueUserWorkItem from changing the
+                // list while it is read.
+                lock (Threads)
+                {
+                    return Threads.FindAll(f => (f.T.ThreadState & ThreadState.Stopped) != ThreadState.Stopped).Count;
+                }
             }
         }
         public static ThreadManager Instance { get; } = new ThreadManager();
@@ -43,8 +47,9 @@ namespace TALDAVEL.Framework.ThreadManager
                 {
                     CustomThread c = new CustomThread();
                     c.Start(waitCallback, obj, false, completeCallback);
-                    // Threads only grows here; finished threads stay in the list and ActiveCount
-                    // filters them out.
+                    // Finished threads are dropped before the new one is added, so the list keeps
+                    // only threads that may still be running.
+                    Threads.RemoveAll(f => !f.T.IsAlive);
                     Threads.Add(c);
                     Thread.Sleep(500);
                 }

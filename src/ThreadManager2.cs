@@ -17,6 +17,9 @@ namespace TALDAVEL.Framework.ThreadManager
 
         static int ActiveCount = 0;
 
+        // InitThreadList replaces Threads, so callers lock on this fixed object instead.
+        static readonly object ThreadsLock = new object();
+
 
         ThreadManager2()
         {
@@ -40,7 +43,7 @@ namespace TALDAVEL.Framework.ThreadManager
         /// <param name="timeOut">Queue에 넣을 때 Thread Wait이 발생할 CPU Sleep Time</param>
         public static bool QueueUserWorkItem(WaitCallback waitCallback, Object obj, WaitCallback completeCallback = null, int timeOut = 10000)
         {
-            lock (Threads)
+            lock (ThreadsLock)
             {
                 try
                 {
@@ -54,7 +57,7 @@ namespace TALDAVEL.Framework.ThreadManager
                     // milliseconds; the default 10000 allows 10 seconds.
                     long tick = DateTime.Now.Ticks;
 
-                    // This loop spins without sleeping while it holds the lock on Threads, so
+                    // This loop spins without sleeping while it holds the lock, so
                     // other callers wait for the whole timeout.
                     do
                     {
