@@ -53,8 +53,8 @@ namespace TALDAVEL.Framework.ThreadManager
                         InitThreadList();//초기화를 한다
                     }
 
-                    // Ticks are 100 ns units, so dividing the difference by 10000 gives
-                    // milliseconds; the default 10000 allows 10 seconds.
+                    // Ticks are 100 ns units, so dividing the difference by TicksPerMillisecond
+                    // gives milliseconds; the default 10000 allows 10 seconds.
                     long tick = DateTime.Now.Ticks;
 
                     // This loop spins without sleeping while it holds the lock, so
@@ -82,7 +82,7 @@ namespace TALDAVEL.Framework.ThreadManager
                             }
                         }
                     }
-                    while (((DateTime.Now.Ticks - tick) / 10000) < timeOut);
+                    while (((DateTime.Now.Ticks - tick) / TimeSpan.TicksPerMillisecond) < timeOut);
 
                 }
                 finally
