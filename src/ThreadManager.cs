@@ -43,20 +43,13 @@ namespace TALDAVEL.Framework.ThreadManager
             // callers queue behind each other.
             lock (Threads)
             {
-                try
-                {
-                    CustomThread c = new CustomThread();
-                    c.Start(waitCallback, obj, false, completeCallback);
-                    // Finished threads are dropped before the new one is added, so the list keeps
-                    // only threads that may still be running.
-                    Threads.RemoveAll(f => !f.T.IsAlive);
-                    Threads.Add(c);
-                    Thread.Sleep(500);
-                }
-                finally
-                {
-
-                }
+                CustomThread c = new CustomThread();
+                c.Start(waitCallback, obj, false, completeCallback);
+                // Finished threads are dropped before the new one is added, so the list keeps
+                // only threads that may still be running.
+                Threads.RemoveAll(f => !f.T.IsAlive);
+                Threads.Add(c);
+                Thread.Sleep(500);
             }
 
             // Returns true once the thread has started.

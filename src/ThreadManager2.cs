@@ -45,51 +45,42 @@ namespace TALDAVEL.Framework.ThreadManager
         {
             lock (ThreadsLock)
             {
-                try
+                // An empty list means no slots exist yet, so four are created on first use.
+                if (Threads.Count == 0)//초기화가 되어 있지 않다면
                 {
-                    // An empty list means no slots exist yet, so four are created on first use.
-                    if (Threads.Count == 0)//초기화가 되어 있지 않다면
-                    {
-                        InitThreadList();//초기화를 한다
-                    }
+                    InitThreadList();//초기화를 한다
+                }
 
-                    // Ticks are 100 ns units, so dividing the difference by TicksPerMillisecond
-                    // gives milliseconds; the default 10000 allows 10 seconds.
-                    long tick = DateTime.Now.Ticks;
+                // Ticks are 100 ns units, so dividing the difference by TicksPerMillisecond
+                // gives milliseconds; the default 10000 allows 10 seconds.
+                long tick = DateTime.Now.Ticks;
 
-                    // This loop spins without sleeping while it holds the lock, so
-                    // other callers wait for the whole timeout.
-                    do
+                // This loop spins without sleeping while it holds the lock, so
+                // other callers wait for the whole timeout.
+                do
+                {
+                    foreach (CustomThread item in Threads)
                     {
-                        foreach (CustomThread item in Threads)
+                        // A null thread marks a slot never used and a finished thread a slot
+                        // whose work is done, so the slot gets a fresh STA thread.
+                        if (item.T == null || !item.T.IsAlive)
                         {
-                            // A null thread marks a slot never used and a finished thread a slot
-                            // whose work is done, so the slot gets a fresh STA thread.
-                            if (item.T == null || !item.T.IsAlive)
-                            {
-                                ActiveCount++;
-                                item.Start(waitCallback, obj, false, completeCallback);
-                                return true;
-                            }
+                            ActiveCount++;
+                            item.Start(waitCallback, obj, false, completeCallback);
+                            return true;
+                        }
 
-                            // A suspended thread is resumed with the new work instead of creating
-                            // another thread.
-                            if (item.T.ThreadState == ThreadState.Suspended)
-                            {
-                                ActiveCount++;
-                                item.Start(waitCallback, obj, true, completeCallback);
-                                return true;
-                            }
+                        // A suspended thread is resumed with the new work instead of creating
+                        // another thread.
+                        if (item.T.ThreadState == ThreadState.Suspended)
+                        {
+                            ActiveCount++;
+                            item.Start(waitCallback, obj, true, completeCallback);
+                            return true;
                         }
                     }
-                    while (((DateTime.Now.Ticks - tick) / TimeSpan.TicksPerMillisecond) < timeOut);
-
                 }
-                finally
-                {
-
-                }
-
+                while (((DateTime.Now.Ticks - tick) / TimeSpan.TicksPerMillisecond) < timeOut);
             }
 
             // False means no slot became free before timeOut ran out.
