@@ -96,8 +96,7 @@ namespace TALDAVEL.Framework.ThreadManager
             Threads = new ArrayList();
             for (int i = 0; i < 4; i++)
             {
-                CustomThread c = new CustomThread();
-                Threads.Add(c);
+                Threads.Add(new CustomThread());
             }
         }
     }
