@@ -8,9 +8,9 @@ namespace TALDAVEL.Framework.ThreadManager
 
         public Thread T { get { return t; } }
 
-        WaitCallback w;
-        WaitCallback c;
-        object o;
+        WaitCallback waitCallback;
+        WaitCallback completeCallback;
+        object obj;
         public CustomThread()
         {
 
@@ -19,11 +19,11 @@ namespace TALDAVEL.Framework.ThreadManager
         /// The work, its argument and the completion callback are stored before the thread runs or
         /// resumes, so ThreadProc reads this call's values.
         /// </summary>
-        public void Start(WaitCallback w, object o, bool isSuspend, WaitCallback c)
+        public void Start(WaitCallback waitCallback, object obj, bool isSuspend, WaitCallback completeCallback)
         {
-            this.w = w;
-            this.o = o;
-            this.c = c;
+            this.waitCallback = waitCallback;
+            this.obj = obj;
+            this.completeCallback = completeCallback;
             // True resumes the existing thread in t; false creates a new thread and replaces t.
             if (isSuspend)
             {
@@ -41,15 +41,15 @@ namespace TALDAVEL.Framework.ThreadManager
         private void ThreadProc()
         {
             // The completion callback runs on this worker thread, only after the work returns.
-            w(o);
-            if (c != null)
+            waitCallback(obj);
+            if (completeCallback != null)
             {
                 // The lock is taken on the callback delegate itself, so concurrent completions
                 // with the same delegate run one at a time.
-                lock (c)
+                lock (completeCallback)
                 {
-                    if (c != null)
-                        c(o);
+                    if (completeCallback != null)
+                        completeCallback(obj);
                 }
             }
         }
